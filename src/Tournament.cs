@@ -93,6 +93,7 @@ public class Tournament : MonoBehaviour {
 	void congratulate_winner()
 	{
 		string  winner= PlayerPrefs.GetString("TWinner");
+		Debug.Log(winner);
 
 	}
 
@@ -368,7 +369,7 @@ public class Tournament : MonoBehaviour {
 	
 
 	
-	void OnGui()
+	void OnGUI()
 	{
 		GUI.Box(new Rect((Screen.width /3),(Screen.height /8)+30, (Screen.width/3),(Screen.height/10)),userTeam  );
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// An entry of Tournament's itemList.
+/// </summary>
+public class Item
+{
+}
