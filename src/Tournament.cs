@@ -315,7 +315,8 @@ public class Tournament : MonoBehaviour {
 			
 
 			
-			// If slot 0 is not the user's team, this scene reloads at round 2 instead.
+			// If slot 0 is not the user's team, slot 0 against slot 2 is decided here too and this
+			// scene reloads at round 2 instead.
 			if(userTeam==aImages[random2[0]].name)
 			{
 				Application.LoadLevel("FootbalPenaltyShootout");
@@ -323,6 +324,14 @@ public class Tournament : MonoBehaviour {
 			else
 			{
 				Debug.Log(aImages[random2[0]].name+"  "+userTeam);
+				do {
+					p= (int)Random.Range(0f,5f);
+					q= (int)Random.Range(0f,5f);
+				} while(((p-q)>3)||((p-q)<-3));
+				if(p>q)
+				{PlayerPrefs.SetString("Winner11",aImages[random2[0]].name);}
+				else
+				{PlayerPrefs.SetString("Winner11",aImages[random2[2]].name);}
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			
@@ -349,7 +358,17 @@ public class Tournament : MonoBehaviour {
 			else
 			{
 				Debug.Log(aImages[random3[0]].name+"  "+userTeam);
-				
+				int p;
+				int q;
+				do {
+					p= (int)Random.Range(0f,5f);
+					q= (int)Random.Range(0f,5f);
+				} while(((p-q)>3)||((p-q)<-3));
+				if(p>q)
+				{PlayerPrefs.SetString("TWinner",aImages[random3[0]].name);}
+				else
+				{PlayerPrefs.SetString("TWinner",aImages[random3[1]].name);}
+				Application.LoadLevel(Application.loadedLevel);
 			}
 			
 

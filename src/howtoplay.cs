@@ -14,6 +14,7 @@ public class howtoplay : MonoBehaviour {
 
 					if (Input.GetKeyDown (KeyCode.Escape)) {
 
+							bannerView.Destroy();
 							Application.LoadLevel ("MainMenu");
 
 				}
@@ -23,6 +24,7 @@ public class howtoplay : MonoBehaviour {
 		}
 	public void return_mainmenu() 
 	{
+		bannerView.Destroy();
 		Application.LoadLevel("MainMenu");
 	}
 

@@ -15,11 +15,15 @@ public class HowToPlayTests
 		Assert.Contains("banner shown at Bottom", screen.ToString());
 		host.Command("key Escape");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Contains("banner destroyed", screen.ToString());
 		host = new Host("howtoplay");
+		screen.GetStringBuilder().Clear();
 		host.Command("back");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Contains("banner destroyed", screen.ToString());
 
 		host = new Host("howtoplay");
+		screen.GetStringBuilder().Clear();
 		host.Find<howtoplay>().HandleAdFailedToLoad(null, new AdFailedToLoadEventArgs { Message = "No fill" });
 		Assert.Contains("banner destroyed", screen.ToString());
 		Assert.Contains("No fill", screen.ToString());

@@ -74,7 +74,7 @@ public class TournamentTests
 	}
 
 	[Fact]
-	public void An_unknown_team_takes_the_first_flag_and_a_lost_quarterfinal_skips_the_shootout()
+	public void An_unknown_team_takes_the_first_flag_and_a_lost_quarterfinal_skips_the_shootouts()
 	{
 		Assert.StartsWith("Argentina v ", Rows(Draw("Atlantis").Find<Tournament>().QuarterFinal)[0]);
 
@@ -84,6 +84,12 @@ public class TournamentTests
 		host.Command("scene tournament");
 		host.Command("play");
 		Assert.Equal("tournament", Application.loadedLevelName);
-		Assert.Single(Rows(host.Find<Tournament>().final));
+		Assert.Contains(PlayerPrefs.GetString("Winner11"), new[] { Team("4"), Team("Winner3") });
+		Assert.Equal(new[] { PlayerPrefs.GetString("Winner11") + " v " + Team("Winner22") }, Rows(host.Find<Tournament>().final));
+
+		host.Command("play");
+		Assert.Equal("tournament", Application.loadedLevelName);
+		Assert.Equal(3, PlayerPrefs.GetInt("RoundLevel"));
+		Assert.Contains(PlayerPrefs.GetString("TWinner"), new[] { PlayerPrefs.GetString("Winner11"), Team("Winner22") });
 	}
 }
