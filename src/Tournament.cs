@@ -112,7 +112,7 @@ public class Tournament : MonoBehaviour {
 			PlayerPrefs.SetInt(i.ToString(),team1);
 			PlayerPrefs.SetInt((i+4).ToString(),team2);
 						GameObject newLayout = Instantiate (TournamentMatch)as GameObject;
-						TournamentMatch instance= newLayout.GetComponent <TournamentMatch >() as TournamentMatch; 
+						TournamentMatch instance= newLayout.GetComponent <TournamentMatch >(); 
 			instance.team1.text= aImages[team1].name;
 			instance.imageTeam1.sprite=aImages[team1] as Sprite;
 			
@@ -166,7 +166,7 @@ public class Tournament : MonoBehaviour {
 
 
 			GameObject newLayout = Instantiate (TournamentMatch)as GameObject;
-			TournamentMatch instance= newLayout.GetComponent <TournamentMatch >() as TournamentMatch; 
+			TournamentMatch instance= newLayout.GetComponent <TournamentMatch >(); 
 			instance.team1.text= aImages[team1].name;
 			instance.imageTeam1.sprite=aImages[team1] as Sprite;
 			
@@ -192,7 +192,7 @@ public class Tournament : MonoBehaviour {
 
 		random3.Add(PlayerPrefs.GetInt("Winner22"));
 				GameObject newLayout = Instantiate (TournamentMatch)as GameObject;
-				TournamentMatch instance= newLayout.GetComponent <TournamentMatch >() as TournamentMatch; 
+				TournamentMatch instance= newLayout.GetComponent <TournamentMatch >(); 
 				instance.team1.text= aImages[player_team].name;
 				instance.imageTeam1.sprite=aImages[player_team] as Sprite;
 				
