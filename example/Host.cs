@@ -131,11 +131,21 @@ public class Host
 		Tournament tournament = Find<Tournament>();
 		if (tournament != null) {
 			foreach (Transform round in new[] { tournament.QuarterFinal, tournament.Semifinal, tournament.final }) {
-				for (int i = 0; i < round.childCount; i++) {
-					TournamentMatch row = round.GetChild(i).GetComponent<TournamentMatch>();
-					Console.WriteLine(round.gameObject.name + ": " + row.team1.text + " v " + row.team2.text);
+				foreach (string row in Rows(round)) {
+					Console.WriteLine(round.gameObject.name + ": " + row);
 				}
 			}
 		}
+	}
+
+	// A round's rows, each "team1 v team2".
+	public static List<string> Rows(Transform round)
+	{
+		List<string> rows = new List<string>();
+		for (int i = 0; i < round.childCount; i++) {
+			TournamentMatch match = round.GetChild(i).GetComponent<TournamentMatch>();
+			rows.Add(match.team1.text + " v " + match.team2.text);
+		}
+		return rows;
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -16,16 +15,6 @@ public class TournamentTests
 		return new Host("tournament");
 	}
 
-	static List<string> Rows(Transform round)
-	{
-		List<string> rows = new List<string>();
-		for (int i = 0; i < round.childCount; i++) {
-			TournamentMatch match = round.GetChild(i).GetComponent<TournamentMatch>();
-			rows.Add(match.team1.text + " v " + match.team2.text);
-		}
-		return rows;
-	}
-
 	static string Team(string key)
 	{
 		return Flags[PlayerPrefs.GetInt(key)];
@@ -38,7 +27,7 @@ public class TournamentTests
 		int[] slots = Enumerable.Range(0, 8).Select(i => PlayerPrefs.GetInt(i.ToString())).ToArray();
 		Assert.Equal(3, slots[0]);
 		Assert.Equal(8, slots.Distinct().Count());
-		Assert.Equal(Enumerable.Range(0, 4).Select(i => Flags[slots[i]] + " v " + Flags[slots[i + 4]]), Rows(host.Find<Tournament>().QuarterFinal));
+		Assert.Equal(Enumerable.Range(0, 4).Select(i => Flags[slots[i]] + " v " + Flags[slots[i + 4]]), Host.Rows(host.Find<Tournament>().QuarterFinal));
 
 		host.Command("play");
 		Assert.Contains(PlayerPrefs.GetInt("Winner2"), new[] { slots[1], slots[5] });
@@ -51,7 +40,7 @@ public class TournamentTests
 
 		PlayerPrefs.SetString("Winner1", "France");
 		host.Command("scene tournament");
-		Assert.Equal(new[] { "France v " + Team("Winner3"), Team("Winner2") + " v " + Team("Winner4") }, Rows(host.Find<Tournament>().Semifinal));
+		Assert.Equal(new[] { "France v " + Team("Winner3"), Team("Winner2") + " v " + Team("Winner4") }, Host.Rows(host.Find<Tournament>().Semifinal));
 		host.Command("play");
 		Assert.Contains(PlayerPrefs.GetInt("Winner22"), new[] { PlayerPrefs.GetInt("Winner2"), PlayerPrefs.GetInt("Winner4") });
 		Assert.Equal("Yes", PlayerPrefs.GetString("IsTournament"));
@@ -60,7 +49,7 @@ public class TournamentTests
 
 		PlayerPrefs.SetString("Winner11", "France");
 		host.Command("scene tournament");
-		Assert.Equal(new[] { "France v " + Team("Winner22") }, Rows(host.Find<Tournament>().final));
+		Assert.Equal(new[] { "France v " + Team("Winner22") }, Host.Rows(host.Find<Tournament>().final));
 		host.Command("play");
 		Assert.Equal(3, PlayerPrefs.GetInt("RoundLevel"));
 
@@ -76,7 +65,7 @@ public class TournamentTests
 	[Fact]
 	public void An_unknown_team_takes_the_first_flag_and_a_lost_quarterfinal_skips_the_shootouts()
 	{
-		Assert.StartsWith("Argentina v ", Rows(Draw("Atlantis").Find<Tournament>().QuarterFinal)[0]);
+		Assert.StartsWith("Argentina v ", Host.Rows(Draw("Atlantis").Find<Tournament>().QuarterFinal)[0]);
 
 		Host host = Draw("France");
 		host.Command("play");
@@ -85,7 +74,7 @@ public class TournamentTests
 		host.Command("play");
 		Assert.Equal("tournament", Application.loadedLevelName);
 		Assert.Contains(PlayerPrefs.GetString("Winner11"), new[] { Team("4"), Team("Winner3") });
-		Assert.Equal(new[] { PlayerPrefs.GetString("Winner11") + " v " + Team("Winner22") }, Rows(host.Find<Tournament>().final));
+		Assert.Equal(new[] { PlayerPrefs.GetString("Winner11") + " v " + Team("Winner22") }, Host.Rows(host.Find<Tournament>().final));
 
 		host.Command("play");
 		Assert.Equal("tournament", Application.loadedLevelName);
